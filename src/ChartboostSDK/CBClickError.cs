@@ -1,0 +1,13 @@
+namespace ChartboostSDK
+{
+    /// <summary>
+    /// Values are explicit, so reordering members leaves their numbers unchanged.
+    /// </summary>
+    public enum CBClickError
+    {
+        UriInvalid        = 0,
+        UriUnrecognized   = 1,
+        AgeGateFailure    = 2,
+        Internal          = 3,
+    }
+}

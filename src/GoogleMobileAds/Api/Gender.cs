@@ -1,0 +1,15 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Represents the gender of the user.
+    /// </summary>
+    public enum Gender
+    {
+        /// <summary>
+        /// Unknown is 0, so an unset Gender reads as Unknown.
+        /// </summary>
+        Unknown = 0,
+        Male = 1,
+        Female = 2
+    }
+}

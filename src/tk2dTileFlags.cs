@@ -1,0 +1,12 @@
+using UnityEngine;
+
+[System.FlagsAttribute]
+public enum tk2dTileFlags : int {
+	None	= 0,
+	/// <summary>
+	/// Flags use bits 24 to 26, leaving the low 24 bits free. FlipX | Rot90 is 0x05000000.
+	/// </summary>
+	FlipX	= 1 << 24,
+	FlipY	= 1 << 25,
+	Rot90	= 1 << 26
+};
