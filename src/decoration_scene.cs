@@ -46,7 +46,7 @@ public class decoration_scene : MonoBehaviour {
 	/// </summary>
 	void Start_action() {
 		GameObject.Find("icing_button").GetComponent<tk2dButton>().enabled = true;
-		GameObject.Find("icing_button").AddComponent<ButtonEffect>();
+		GameObject.Find("icing_button").AddComponent<PlayButtonTween>();
 	}
 	
 	/// <summary>
@@ -211,7 +211,7 @@ public class decoration_scene : MonoBehaviour {
 		GameObject.Find("next_button").GetComponent<tk2dSprite>().color = new Color(1,1,1,0);
 		GameObject.Find("next_button").GetComponent<tk2dButton>().enabled = false;
 		// The counters are zeroed here so that Update stops showing and enabling the next button
-		// and stops re-adding ButtonEffect after the finish sequence starts.
+		// and stops re-adding PlayButtonTween after the finish sequence starts.
 		icing = fruit_candy = decoration = 0;
 		// The bars are destroyed so the step buttons and choice panels cannot be used once the
 		// finish sequence has begun.
@@ -260,16 +260,16 @@ public class decoration_scene : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Runs every frame with no guard. Once icing is above zero it adds another ButtonEffect to
+	/// Runs every frame with no guard. Once icing is above zero it adds another PlayButtonTween to
 	/// both step buttons on every frame, so their component count keeps growing until the scene is
 	/// left.
 	/// </summary>
 	void Update () {
 		if(icing > 0) {
 			GameObject.Find("fruitscandy_button").GetComponent<tk2dButton>().enabled = true;
-			GameObject.Find("fruitscandy_button").AddComponent<ButtonEffect>();
+			GameObject.Find("fruitscandy_button").AddComponent<PlayButtonTween>();
 			GameObject.Find("decoration_button").GetComponent<tk2dButton>().enabled = true;
-			GameObject.Find("decoration_button").AddComponent<ButtonEffect>();
+			GameObject.Find("decoration_button").AddComponent<PlayButtonTween>();
 		}
 
 		// The next button appears only after all three counters are positive. next_button zeroes
