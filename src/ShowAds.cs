@@ -46,7 +46,7 @@ public class ShowAds {
 	public void InitializeAdmobInterstitial()
 	{
 		interstitial = new InterstitialAd(s_AdmobInterstitialId);
-		interstitial.LoadAd(new AdRequest.Builder().Build());
+		interstitial.LoadAd(new AdRequest());
 	}
 
 	public void ShowAdmobInterstitial()

@@ -7,13 +7,6 @@ namespace GoogleMobileAds.Api
 {
 	public class AdRequest
 	{
-		public class Builder
-		{
-			public AdRequest Build ()
-			{
-				return new AdRequest ();
-			}
-		}
 	}
 
 	public class AdSize
