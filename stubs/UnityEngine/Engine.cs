@@ -105,7 +105,8 @@ namespace UnityEngine
 			if (pointerTarget != null)
 			{
 				string message = pointerPressed ? "OnMouseDown" : pointerReleased ? "OnMouseUp" : "OnMouseDrag";
-				SendToObject (pointerTarget, message);
+				if (pointerTarget.activeInHierarchy)
+					pointerTarget.SendMessage (message);
 				if (message == "OnMouseUp")
 					pointerTarget = null;
 				pointerPressed = false;
@@ -113,22 +114,27 @@ namespace UnityEngine
 			if (pointerTarget == null)
 				pointerReleased = false;
 
-			// Start may add behaviours; they start in the same frame.
-			for (bool any = true; any; )
+			// Start may add behaviours; they start in the same frame. The pass that starts none has
+			// them all for Update.
+			List<MonoBehaviour> behaviours;
+			bool any;
+			do
 			{
 				any = false;
-				foreach (MonoBehaviour behaviour in ActiveBehaviours ())
+				behaviours = ActiveBehaviours ();
+				foreach (MonoBehaviour behaviour in behaviours)
 				{
-					if (!behaviour.started && behaviour.enabled && !behaviour.destroyed)
+					if (!behaviour.started && behaviour.enabled)
 					{
 						behaviour.started = any = true;
 						Call (behaviour, "Start");
 					}
 				}
 			}
-			foreach (MonoBehaviour behaviour in ActiveBehaviours ())
+			while (any);
+			foreach (MonoBehaviour behaviour in behaviours)
 			{
-				if (behaviour.started && behaviour.enabled && !behaviour.destroyed)
+				if (behaviour.started && behaviour.enabled)
 					Call (behaviour, "Update");
 			}
 
@@ -162,17 +168,6 @@ namespace UnityEngine
 					found.AddRange (obj.GetComponents<MonoBehaviour> ());
 			}
 			return found;
-		}
-
-		static void SendToObject (GameObject target, string methodName)
-		{
-			if (target.destroyed || !target.activeInHierarchy)
-				return;
-			foreach (MonoBehaviour behaviour in target.GetComponents<MonoBehaviour> ())
-			{
-				if (!behaviour.destroyed)
-					Call (behaviour, methodName);
-			}
 		}
 
 		static bool Alive (MonoBehaviour owner)
@@ -244,9 +239,9 @@ namespace UnityEngine
 			Debug.Log ("script exception in " + behaviour.GetType ().Name + "." + name + ": " + exception.GetType ().Name + ": " + exception.Message);
 		}
 
-		internal static void Schedule (MonoBehaviour owner, string name, IEnumerator routine, float delay)
+		internal static void Schedule (MonoBehaviour owner, string name, float delay)
 		{
-			scheduled.Add (new Scheduled { owner = owner, name = name, routine = routine, due = time + delay });
+			scheduled.Add (new Scheduled { owner = owner, name = name, due = time + delay });
 		}
 
 		internal static void StopCoroutines (MonoBehaviour owner, string name)

@@ -33,8 +33,6 @@ namespace UnityEngine
 			Engine.objects.Add (this);
 		}
 
-		public bool activeSelf { get { return active; } }
-
 		/// <summary>
 		/// An inactive parent hides its children.
 		/// </summary>
@@ -157,7 +155,7 @@ namespace UnityEngine
 
 		public void Invoke (string methodName, float time)
 		{
-			Engine.Schedule (this, methodName, null, time);
+			Engine.Schedule (this, methodName, time);
 		}
 
 		/// <summary>
