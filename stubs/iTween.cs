@@ -11,7 +11,7 @@ public class iTween : MonoBehaviour
 
 	string kind;
 	Hashtable args;
-	bool isLocal, paused, stopped, begun;
+	bool rotateFrom, isLocal, paused, stopped, begun;
 	float elapsed, delay, duration;
 	EaseType easeType;
 	LoopType loopType;
@@ -31,12 +31,12 @@ public class iTween : MonoBehaviour
 
 	public static void MoveTo (GameObject target, Hashtable args)
 	{
-		Launch (target, "move", args);
+		Launch (target, "move", args, false);
 	}
 
 	public static void RotateTo (GameObject target, Hashtable args)
 	{
-		Launch (target, "rotate", args);
+		Launch (target, "rotate", args, false);
 	}
 
 	/// <summary>
@@ -44,12 +44,12 @@ public class iTween : MonoBehaviour
 	/// </summary>
 	public static void RotateFrom (GameObject target, Hashtable args)
 	{
-		Launch (target, "rotatefrom", args);
+		Launch (target, "rotate", args, true);
 	}
 
 	public static void ScaleTo (GameObject target, Hashtable args)
 	{
-		Launch (target, "scale", args);
+		Launch (target, "scale", args, false);
 	}
 
 	public static void Stop (GameObject target)
@@ -70,13 +70,13 @@ public class iTween : MonoBehaviour
 			tween.paused = false;
 	}
 
-	// A new tween ends the running one of its kind (move, rotate, scale), unless their arguments are the same, when the
-	// running one goes on.
-	static void Launch (GameObject target, string kind, Hashtable args)
+	// A new tween ends the running one of its kind (move, rotate, scale), unless their arguments
+	// are the same, when the running one goes on.
+	static void Launch (GameObject target, string kind, Hashtable args, bool rotateFrom)
 	{
 		foreach (iTween running in target.GetComponents<iTween> ())
 		{
-			if (running.stopped || running.kind.Substring (0, 4) != kind.Substring (0, 4))
+			if (running.stopped || running.kind != kind)
 				continue;
 			if (SameArgs (running.args, args))
 				return;
@@ -84,6 +84,7 @@ public class iTween : MonoBehaviour
 		}
 		iTween tween = target.AddComponent<iTween> ();
 		tween.kind = kind;
+		tween.rotateFrom = rotateFrom;
 		tween.args = args;
 		tween.delay = Number (args, "delay", 0f);
 		tween.easeType = args["easetype"] is EaseType ? (EaseType)args["easetype"] : EaseType.linear;
@@ -131,7 +132,7 @@ public class iTween : MonoBehaviour
 		path = args["path"] as Vector3[];
 		if (path != null)
 			from = path[0];
-		else if (kind == "rotatefrom")
+		else if (rotateFrom)
 		{
 			to = from;
 			from = Target (to, "rotation");
