@@ -24,9 +24,7 @@ public class DecorationTests : GameTest
 		Assert.Contains ("ad shown: Chartboost interstitial at Default", Engine.log);
 		Assert.Equal (0.25f, GameObject.Find ("background_music").GetComponent<AudioSource> ().volume);
 		Assert.Contains ("sound started: congratulations", Engine.log);
-		Play ("click done_button");
-		AssertLevel (0);
-		AssertNoScriptException ();
+		AssertClickLoads ("done_button", 0);
 	}
 
 	[Fact]

@@ -50,6 +50,14 @@ public abstract class GameTest
 		Assert.Contains ("level loaded: " + level, Engine.log);
 	}
 
+	// The button loads the level, and no script exception was logged on the way.
+	protected static void AssertClickLoads (string button, int level)
+	{
+		Play ("click " + button);
+		AssertLevel (level);
+		AssertNoScriptException ();
+	}
+
 	protected static void AssertNoScriptException ()
 	{
 		Assert.DoesNotContain (Engine.log, line => line.StartsWith ("script exception"));

@@ -27,9 +27,7 @@ public class IngredientTests : GameTest
 		Assert.Null (GameObject.Find ("egg2").GetComponent<Drag> ());
 		Assert.Equal (6.55f, At ("bowl").localPosition.x, 0.01f);
 		Assert.Equal (10, Engine.log.FindAll (line => line == "sound started: excellent").Count);
-		Play ("click next_button");
-		AssertLevel (3);
-		AssertNoScriptException ();
+		AssertClickLoads ("next_button", 3);
 	}
 
 	[Fact]

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -20,9 +21,7 @@ public class MicrowaveTests : GameTest
 		Assert.Equal (1f, Sprite ("light_background").color.a);
 		Assert.Equal (5.9f, At ("cupcake").position.x, 0.01f);
 		Assert.True (Enabled ("next_button"));
-		Play ("click next_button");
-		AssertLevel (5);
-		AssertNoScriptException ();
+		AssertClickLoads ("next_button", 5);
 	}
 
 	[Fact]
@@ -44,7 +43,9 @@ public class MicrowaveTests : GameTest
 	public void OnceOneCupcakeIsPickedTheOthersCannotBe ()
 	{
 		Start (4);
-		Play (Scene[0], Scene[1], Scene[2], Scene[3], Scene[4], Scene[5], Scene[6], Scene[7], Scene[8], "click cupcake2", "click cupcake3", "wait 0.5");
+		// The scene up to the baked pan's cupcakes.
+		Play (Scene.Take (9).ToArray ());
+		Play ("click cupcake2", "click cupcake3", "wait 0.5");
 
 		Assert.Equal (1f, At ("cupcake3").localScale.x);
 		Assert.False (Enabled ("cupcake3"));

@@ -27,9 +27,7 @@ public class PouringTests : GameTest
 		Assert.Equal (0.4f, At ("pan_layer").localScale.y, 0.01f);
 		Assert.Equal (7.33f, At ("tray").position.x, 0.01f);
 		Assert.True (Enabled ("next_button"));
-		Play ("click next_button");
-		AssertLevel (4);
-		AssertNoScriptException ();
+		AssertClickLoads ("next_button", 4);
 	}
 
 	[Fact]

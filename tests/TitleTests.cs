@@ -21,9 +21,7 @@ public class TitleTests : GameTest
 		Assert.Contains ("sound started: car_skid", Engine.log);
 		Play ("click rateus_button");
 		Assert.Contains (Engine.log, line => line.StartsWith ("URL opened: https://play.google.com/store/apps/details?id="));
-		Play ("click play_button");
-		AssertLevel (1);
-		AssertNoScriptException ();
+		AssertClickLoads ("play_button", 1);
 	}
 
 	[Fact]
