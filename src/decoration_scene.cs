@@ -211,7 +211,7 @@ public class decoration_scene : MonoBehaviour {
 		GameObject.Find("next_button").GetComponent<tk2dSprite>().color = new Color(1,1,1,0);
 		GameObject.Find("next_button").GetComponent<tk2dButton>().enabled = false;
 		// The counters are zeroed here so that Update stops showing and enabling the next button
-		// and stops re-adding PlayButtonTween after the finish sequence starts.
+		// after the finish sequence starts.
 		icing = fruit_candy = decoration = 0;
 		// The bars are destroyed so the step buttons and choice panels cannot be used once the
 		// finish sequence has begun.
@@ -260,12 +260,11 @@ public class decoration_scene : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Runs every frame with no guard. Once icing is above zero it adds another PlayButtonTween to
-	/// both step buttons on every frame, so their component count keeps growing until the scene is
-	/// left.
+	/// Once icing is above zero it enables both step buttons and adds a PlayButtonTween to each,
+	/// only on the frame when fruitscandy_button is still disabled, so each gets one.
 	/// </summary>
 	void Update () {
-		if(icing > 0) {
+		if(icing > 0 && !GameObject.Find("fruitscandy_button").GetComponent<tk2dButton>().enabled) {
 			GameObject.Find("fruitscandy_button").GetComponent<tk2dButton>().enabled = true;
 			GameObject.Find("fruitscandy_button").AddComponent<PlayButtonTween>();
 			GameObject.Find("decoration_button").GetComponent<tk2dButton>().enabled = true;

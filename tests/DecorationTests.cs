@@ -40,6 +40,8 @@ public class DecorationTests : GameTest
 		Assert.False (Enabled ("done_button"));
 		Assert.NotNull (GameObject.Find ("bars"));
 		Assert.Equal (5, Application.loadedLevel);
+		// The step buttons opened by the first icing pulse once, however many frames pass after it.
+		Assert.All (new[] { "fruitscandy_button", "decoration_button" }, name => Assert.Single (GameObject.Find (name).GetComponents<PlayButtonTween> ()));
 	}
 
 	[Fact]
