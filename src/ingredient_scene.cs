@@ -373,8 +373,12 @@ public class ingredient_scene : MonoBehaviour {
 		} else {
 			yield return new WaitForSeconds(0.1f);
 			// Stopping by name only works because grind was started by string; grind restarts
-			// itself every 0.2 s, so without this the flip objects keep mirroring forever.
+			// itself every 0.2 s, so without this the flip objects keep mirroring forever. It may
+			// stop between the mirror and the restore, so the flip objects are restored here.
 			StopCoroutine("grind");
+			foreach (GameObject flip in flips) {
+				flip.transform.localScale = new Vector2(1f,1f);
+			}
 			iTween.Stop(GameObject.Find("grinder"));
 			GameObject.Find ("grinder_sound").GetComponent<AudioSource>().Stop();
 			// Resets the grinder to the drop point used in grinder(), since the looping path
