@@ -89,7 +89,7 @@ public class pouring_scene : MonoBehaviour
 		if (Pan == 5)
 		{
 			iTween.RotateTo (GameObject.Find ("pan"), iTween.Hash("z",-60.7499f, "time", 0.5f, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo (GameObject.Find ("pan"), iTween.Hash("x",-1.254029f,"y", 0.1105738f, "time",0.5f, "easetype", iTween.EaseType.linear,
+			iTween.MoveTo (GameObject.Find ("pan"), iTween.Hash("x",-1.254029f,"y", 0.1479663f, "time",0.5f, "easetype", iTween.EaseType.linear,
 			                                                    "oncomplete","pan_action", "oncompletetarget", gameObject));
 		}
 
