@@ -50,16 +50,12 @@ namespace UnityEngine
 		/// </summary>
 		public static void Reset ()
 		{
-			foreach (GameObject found in objects.ToArray ())
-				DestroyTree (found);
+			ClearLevel ();
 			log.Clear ();
 			pendingDestroys.Clear ();
-			scheduled.Clear ();
 			pendingLevel = -1;
 			time = 0;
 			Time.time = 0f;
-			pointerTarget = null;
-			pointerPressed = pointerReleased = false;
 			Input.mousePosition = Vector3.zero;
 			Input.multiTouchEnabled = true;
 			Cursor.visible = true;
@@ -285,16 +281,22 @@ namespace UnityEngine
 				DestroyTree (child.gameObject);
 		}
 
-		// Clears the level, then builds the next.
-		static void LoadNow ()
+		// The level's objects go, with their invokes, coroutines and the held pointer.
+		static void ClearLevel ()
 		{
-			int level = pendingLevel;
-			pendingLevel = -1;
 			foreach (GameObject found in objects.ToArray ())
 				DestroyTree (found);
 			scheduled.Clear ();
 			pointerTarget = null;
 			pointerPressed = pointerReleased = false;
+		}
+
+		// Clears the level, then builds the next.
+		static void LoadNow ()
+		{
+			int level = pendingLevel;
+			pendingLevel = -1;
+			ClearLevel ();
 			Application.loadedLevel = level;
 			Debug.Log ("level loaded: " + level);
 			if (levelBuilder != null)
